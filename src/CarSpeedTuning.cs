@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Adds a constant push along world forward while the player accelerates, scaled by speedFactor per
+/// Adds a constant push along the car's forward while the player accelerates, scaled by speedFactor per
 /// physics step.
 /// </summary>
 public class CarSpeedTuning : MonoBehaviour {
@@ -32,9 +32,9 @@ public class CarSpeedTuning : MonoBehaviour {
         // only sign.
         if (carController && carBody) {
             // Pushes only when already moving, not reversing and holding accelerate; the push is
-            // world forward, not car forward.
+            // along the way the car faces.
             if(carBody.velocity.magnitude > 0 && !carController.reverse && carController.accelKey)
-                carBody.velocity += Vector3.forward * Time.fixedDeltaTime * speedFactor;
+                carBody.velocity += carBody.transform.forward * Time.fixedDeltaTime * speedFactor;
         }
     }
 }

@@ -243,6 +243,7 @@ public class MissionPoint : MonoBehaviour {
 		started = false;
         // Clearing player makes Update idle until the trigger sets a new one.
         player = null;
+        Singleton<MissionsManager>.Instance.finishedCurrentMission();
     }
 
 	public virtual void missionCompleted(){

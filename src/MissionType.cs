@@ -1,0 +1,1 @@
+public enum MissionType { FOLLOW_PATH }
