@@ -14,7 +14,7 @@ public class ScoresHandler : Singleton<ScoresHandler> {
         string scoreId = getScoreId(index);
         if (scoreId == null)
             return;
-        if (!PlayerPrefs.HasKey(scoreId) || score < getBestScoreByIndex(index))
+        if (!PlayerPrefs.HasKey(scoreId) || score < long.Parse(PlayerPrefs.GetString(scoreId)))
             PlayerPrefs.SetString(scoreId, score.ToString());
         Social.ReportScore(score, scoreId, success => {});
     }
