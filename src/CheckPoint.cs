@@ -7,11 +7,10 @@ public class CheckPoint: MonoBehaviour {
     }
 
     /// <summary>
-    /// Reports to the missions manager when a collider whose parent is tagged Player enters; the
-    /// collider must have a parent.
+    /// Reports to the missions manager when a collider whose parent is tagged Player enters.
     /// </summary>
     public void OnTriggerEnter(Collider col){
-        if (col.gameObject.transform.parent.tag.Equals("Player")) {
+        if (col.gameObject.transform.parent != null && col.gameObject.transform.parent.tag.Equals("Player")) {
             Singleton<MissionsManager>.Instance.getCheckPoint();
         }
     }

@@ -39,13 +39,14 @@ public class CustomOcclusionCulling: MonoBehaviour {
     }
 
     public void showMesh(MeshRenderer renderer, bool show = true){
-        if(renderer != null)
+        if(renderer != null){
             renderer.enabled = show;
-        // Also toggles renderers on this camera's own children, not the target's.
-        foreach(Transform child in transform){
-            MeshRenderer _renderer = child.GetComponent<MeshRenderer>();
-            if(_renderer != null)
-                _renderer.enabled = show;
+            // Also toggles renderers on the target's own children.
+            foreach(Transform child in renderer.transform){
+                MeshRenderer _renderer = child.GetComponent<MeshRenderer>();
+                if(_renderer != null)
+                    _renderer.enabled = show;
+            }
         }
     }
 

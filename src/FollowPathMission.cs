@@ -26,9 +26,9 @@ public class FollowPathMission: MissionPoint {
     }
 
     public override bool checkMissionFailed(){
-        // Needs currentPoint set; it is set by showNextCheckPoint during initMission.
-        float distance = Vector3.Distance(Player.transform.position, currentPoint.transform.position);
-        playerIsSoFarCheckPoint = currentPoint != null && distance >= maxDistanceToFailed;
+        // Until showNextCheckPoint sets currentPoint during initMission, the player is never too
+        // far.
+        playerIsSoFarCheckPoint = currentPoint != null && Vector3.Distance(Player.transform.position, currentPoint.transform.position) >= maxDistanceToFailed;
         if(playerIsSoFarCheckPoint) setMissionResult(MissionResultType.MISSION_FAILED_PLAYER_SO_FAR);
         return base.checkMissionFailed() || playerIsSoFarCheckPoint;
     }
@@ -54,8 +54,9 @@ public class FollowPathMission: MissionPoint {
     public override void finishMission ()
     {
         base.finishMission ();
-        // Hides the last shown checkpoint; currentPoint must already be set.
-        currentPoint.gameObject.SetActive(false);
+        // Hides the last shown checkpoint, if any was shown.
+        if (currentPoint != null)
+            currentPoint.gameObject.SetActive(false);
         currentPointIndex = 0;
     }
 

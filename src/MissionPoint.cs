@@ -206,7 +206,7 @@ public class MissionPoint : MonoBehaviour {
 			player.GetComponent<Rigidbody> ().isKinematic = true;
 			// A start spot with local Y of 0 keeps the car's current height; only X and Z move.
 			player.transform.position = new Vector3(pos.transform.position.x, pos.transform.localPosition.y == 0 ? player.transform.position.y : pos.transform.position.y, pos.transform.position.z);
-			player.transform.rotation = pos.transform.localRotation;
+			player.transform.rotation = pos.transform.rotation;
 		}
 
 		((GameUIManager)Singleton<UIController>.Instance.Manager).openTimerWin (timerInMilliseconds (), maxTimeToCompleteInMs);

@@ -12,9 +12,9 @@ public class MissionPointTrigger : MonoBehaviour {
     }
 
     public void OnTriggerEnter(Collider col){
-        // Player detection goes through the collider's parent tag, so the collider must sit under
-        // the tagged object.
-        if (missionPoint && col.gameObject.transform.parent.tag.Equals("Player")) {
+        // Player detection goes through the collider's parent tag; a collider with no parent is not
+        // the player.
+        if (missionPoint && col.gameObject.transform.parent != null && col.gameObject.transform.parent.tag.Equals("Player")) {
             Singleton<MissionsManager>.Instance.CurMissionPoint = missionPoint;
             collisioned = true;
             missionPoint.Player = col.gameObject.transform.parent.gameObject;
@@ -23,7 +23,7 @@ public class MissionPointTrigger : MonoBehaviour {
     }
 
     public void OnTriggerExit(Collider col){
-        if (missionPoint && col.gameObject.transform.parent.tag.Equals("Player")) {
+        if (missionPoint && col.gameObject.transform.parent != null && col.gameObject.transform.parent.tag.Equals("Player")) {
             // Keeps the current mission while one is inited, so driving out of the trigger during
             // a run does not lose it.
             if(!Singleton<MissionsManager>.Instance.MissionInited)

@@ -103,10 +103,12 @@ public class GameTests {
 
     [Fact]
     public void startButtonInitsTheMissionAndClosesItsWindowAfterTheDelay(){
+        scene.mission.transform.rotation = Quaternion.Euler(0, 90, 0);
         scene.frames(1);
         offerAndStart();
-        Assert.Equal(10f, scene.player.transform.position.x);
-        Assert.Equal(100f, scene.player.transform.position.z);
+        Assert.Equal(0f, scene.player.transform.position.x, 4);
+        Assert.Equal(90f, scene.player.transform.position.z, 4);
+        Assert.Equal(-1f, scene.player.transform.forward.z, 4);
         Assert.True(scene.carBody.isKinematic);
         Assert.True(scene.timerWin.activeSelf);
         Assert.False(scene.otherMission.gameObject.activeSelf);
@@ -222,6 +224,8 @@ public class GameTests {
     [Fact]
     public void pathFailsAtMaxDistanceFromTheShownCheckPoint(){
         scene.frames(1);
+        scene.enter(scene.trigger);
+        Assert.False(scene.mission.checkMissionFailed());
         startRun();
         scene.drive(60, 599);
         scene.frames(1);
