@@ -233,9 +233,7 @@ public class MissionPoint : MonoBehaviour {
     /// Converts the float seconds timer to whole ms, truncating.
     /// </summary>
     public long timerInMilliseconds(){
-        TimeSpan timeSpan = TimeSpan.FromSeconds(timer);
-        long milliseconds = (long)timeSpan.TotalMilliseconds;
-        return milliseconds;
+        return (long)TimeSpan.FromSeconds(timer).TotalMilliseconds;
     }
 
 	public virtual void finishMission(){
